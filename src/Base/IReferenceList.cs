@@ -23,7 +23,7 @@ namespace Access.Base
 
         ListInstance CreateInstance();
 
-        List<Reference> ToManagedList();
+        List<Native.Reference> ToManagedList();
 
         void ForEach(Action<Native.Reference> aAction);
     }
