@@ -3,7 +3,7 @@ namespace Access
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.Versioning;
-    using Access.Interop.Native;
+    using static Access.Interop.Native;
 
     public static partial class Capi
     {
@@ -21,6 +21,22 @@ namespace Access
         public delegate bool BlobDelegate(ref Access.Interop.Native.Blob aBlob, uint aId);
 
         public delegate WeakType ExpressoNativeDelegate(IntPtr aParameters, uint aParameterCount);
+
+        /// <summary>
+        /// Adds a class member, named by class id and member name, to what the traversal on aHandle
+        /// includes.
+        /// </summary>
+        public static void ArtMemberTraverseIncludeClassMember(IntPtr aHandle, ushort aClassId, string aName)
+        {
+            if (Capi.PluginBinding == Capi.CapiBinding.External)
+            {
+                Capi.ExternalCapi.ArtMemberTraverseIncludeClassMember(aHandle, aClassId, aName);
+            }
+            else
+            {
+                Capi.InternalCapi.ArtMemberTraverseIncludeClassMember(aHandle, aClassId, aName);
+            }
+        }
 
         /// <summary>
         /// Adds a template member, named by template id and member name, to what the traversal on
